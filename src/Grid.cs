@@ -1,7 +1,6 @@
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Registrator;
 using DevExpress.XtraGrid.Views.Base;
-using DevExpress.XtraGrid.Views.Base.ViewInfo;
 using DevExpress.XtraGrid.Views.Grid.Drawing;
 using DevExpress.XtraGrid.Views.Grid.ViewInfo;
 using System;
@@ -10,7 +9,6 @@ using System.ComponentModel.Design;
 using System.Drawing;
 using DevExpress.XtraGrid;
 using DevExpress.XtraEditors;
-using DevExpress.XtraEditors.Filtering;
 using DevExpress.XtraEditors.ViewInfo;
 using System.ComponentModel;
 using DevExpress.XtraEditors.Registrator;

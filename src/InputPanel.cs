@@ -9,8 +9,6 @@ using System.Windows.Forms;
 using DevExpress.Utils;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;
-using RaldaNo.Extentions;
-using RaldaNo.Shared;
 using BaseCheckedListBoxControl = DevExpress.XtraEditors.BaseCheckedListBoxControl;
 
 

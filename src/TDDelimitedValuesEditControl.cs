@@ -231,7 +231,7 @@ namespace RaldaNo.Controls
       m_DataChanged = false;
     }
 
-    private void checkedListBox_ItemCheck(object sender, ItemCheckEventArgs e)
+    private void checkedListBox_ItemCheck(object sender, System.Windows.Forms.ItemCheckEventArgs e)
     {
       m_DataChanged = true;
     }

@@ -15,7 +15,7 @@ namespace RaldaNo.Controls
   using DevExpress.XtraGrid.Columns;
   using DevExpress.XtraGrid.Views.Grid;
 
-  using RaldaNo.Global;
+  using RaldaNo.Global.Tools;
   using RaldaNo.Logger;
 
 

@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Forms;
 using System.Collections.Generic;
-using RaldaNo.Globalization;
 
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;

@@ -279,7 +279,7 @@ namespace RaldaNo.Controls
         {
             #region Date range
             // Catches a MaxValue that was never configured or is below 1900, and replaces it with
-            // no upper limit.
+            // no upper limit; a MinValue past 2100 is replaced with no lower limit.
             if (dateEdit.Properties.MaxValue < new DateTime(1900, 1, 1))
             {
                 dateEdit.Properties.MaxValue = DateTime.MaxValue;
@@ -287,7 +287,7 @@ namespace RaldaNo.Controls
 
             if (dateEdit.Properties.MinValue > new DateTime(2100, 1, 1))
             {
-                dateEdit.Properties.MaxValue = DateTime.MinValue;
+                dateEdit.Properties.MinValue = DateTime.MinValue;
             }
             #endregion
 

@@ -75,3 +75,75 @@ namespace RaldaNo.Controls.Tests
         }
     }
 }
+
+namespace RaldaNo.Controls.Tests
+{
+    /// <summary>
+    /// Keyboard and mouse input as the window system would deliver it to a control (SendKeys does
+    /// not reach Mono's X11 windows).
+    /// </summary>
+    static class Input
+    {
+        static object Call(Control control, string method, params object[] args) =>
+            control.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public, null,
+                args.Select(a => a.GetType()).ToArray(), null).Invoke(control, args);
+
+        /// <summary>Key down and up; an unhandled Backspace or Delete edits a TextBox.</summary>
+        public static void Key(Control control, Keys key)
+        {
+            var e = new KeyEventArgs(key);
+            Call(control, "OnKeyDown", e);
+            if (!e.Handled && control is TextBox box && box.Text.Length > 0)
+            {
+                if (key == Keys.Back && box.SelectionLength == 0 && box.SelectionStart > 0) box.Select(box.SelectionStart - 1, 1);
+                if (key == Keys.Back || key == Keys.Delete) box.SelectedText = "";
+            }
+            Call(control, "OnKeyUp", e);
+            Application.DoEvents();
+        }
+
+        /// <summary>Types each character: key down, key press, then into the box unless handled.</summary>
+        public static void Type(TextBox box, string text)
+        {
+            foreach (var ch in text)
+            {
+                var down = new KeyEventArgs((Keys)char.ToUpperInvariant(ch));
+                Call(box, "OnKeyDown", down);
+                var press = new KeyPressEventArgs(ch);
+                Call(box, "OnKeyPress", press);
+                if (!press.Handled && !box.ReadOnly) box.SelectedText = ch.ToString();
+                Application.DoEvents();
+            }
+        }
+
+        public static bool DialogKey(Control control, Keys keys) => (bool)Call(control, "ProcessDialogKey", keys);
+
+        public static void Click(Control control, int x = 5, int y = 5, MouseButtons button = MouseButtons.Left, int clicks = 1)
+        {
+            var e = new MouseEventArgs(button, clicks, x, y, 0);
+            Call(control, "OnMouseDown", e);
+            Call(control, "OnMouseUp", e);
+            Call(control, clicks == 2 ? "OnDoubleClick" : "OnClick", clicks == 2 ? (EventArgs)e : e);
+            Application.DoEvents();
+        }
+
+        /// <summary>Closes the next message box that opens and gives its text.</summary>
+        public static string AnswerMessageBox(Action action, DialogResult answer = DialogResult.OK)
+        {
+            string text = null;
+            var timer = new System.Windows.Forms.Timer { Interval = 100 };
+            timer.Tick += (s, e) =>
+            {
+                var box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "MessageBoxForm");
+                if (box == null) return;
+                timer.Stop();
+                text = string.Join(" ", Ui.All(box).Select(c => c.Text).Where(t => t.Length > 0).Prepend(box.Text));
+                box.DialogResult = answer;
+            };
+            timer.Start();
+            action();
+            timer.Stop();
+            return text;
+        }
+    }
+}

@@ -181,7 +181,7 @@ namespace DevExpress.XtraEditors
             if (showNull) text = nullText;
             if (box.Text == text) return;
             updatingText = true;
-            try { box.Text = text; }
+            try { box.Text = text; box.SelectionStart = text.Length; }
             finally { updatingText = false; }
             OnTextChanged(EventArgs.Empty);
         }
@@ -263,6 +263,7 @@ namespace DevExpress.XtraEditors
                 foreach (var eb in Properties.Buttons)
                 {
                     var editorButton = eb;
+                    eb.Changed = OnPropertiesChanged;
                     var button = new Button { Dock = DockStyle.Right, Width = 18, TabStop = false, Tag = eb, FlatStyle = FlatStyle.Flat,
                         Text = eb.Kind == ButtonPredefines.Combo ? "▾" : eb.Kind == ButtonPredefines.Up ? "▴" : "…" };
                     button.Click += (s, e) => OnClickButton(editorButton);
@@ -481,6 +482,7 @@ namespace DevExpress.XtraEditors
     public class DateEdit : PopupBaseEdit
     {
         readonly Panel calendar = new Panel();
+        readonly System.Collections.Generic.List<Button> days = new System.Collections.Generic.List<Button>();
         readonly Label month = new Label { Dock = DockStyle.Top, TextAlign = ContentAlignment.MiddleCenter, Height = 20 };
         DateTime shownMonth;
 
@@ -498,6 +500,7 @@ namespace DevExpress.XtraEditors
                 var day = new Button { Size = new Size(30, 20), Location = new Point(i % 7 * 30, 22 + i / 7 * 20), FlatStyle = FlatStyle.Flat, TabStop = false };
                 day.Click += (s, e) => PickDate((DateTime)((Button)s).Tag);
                 calendar.Controls.Add(day);
+                days.Add(day);
             }
             calendar.Resize += (s, e) => next.Left = calendar.Width - next.Width;
         }
@@ -540,7 +543,7 @@ namespace DevExpress.XtraEditors
             month.Text = first.ToString("MMMM yyyy", CultureInfo.CurrentCulture);
             var start = first.AddDays(-(int)first.DayOfWeek);
             int i = 0;
-            foreach (var day in calendar.Controls.OfType<Button>().Where(b => b.Tag != null || b.Width == 30))
+            foreach (var day in days)
             {
                 var date = start.AddDays(i++);
                 day.Tag = date;

@@ -34,6 +34,7 @@ namespace RaldaNo.Controls
       }
 
       InitialValues = values;
+      m_DataChanged = true;
     }
 
     public void SetInitialValues(string values)
@@ -49,6 +50,7 @@ namespace RaldaNo.Controls
       // "a~~b~" yields exactly "a" and "b".
       InitialValues.Clear();
       InitialValues.AddRange(values.Split(new string[] { Separator }, StringSplitOptions.RemoveEmptyEntries));
+      m_DataChanged = true;
     }
 
 

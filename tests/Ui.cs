@@ -34,14 +34,32 @@ namespace RaldaNo.Controls.Tests
             s_Marshal = marshal;
         }
 
+        /// <summary>
+        /// Runs the test on the UI thread; a message box the test does not answer within two
+        /// seconds is closed and fails the test.
+        /// </summary>
         public static void Run(Action action)
         {
             Exception error = null;
             s_Marshal.Invoke((MethodInvoker)(() =>
             {
+                var watchdog = new System.Windows.Forms.Timer { Interval = 2000 };
+                watchdog.Tick += (s, e) =>
+                {
+                    foreach (var box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToList())
+                    {
+                        error = new InvalidOperationException("Unexpected message box: " + box.Text);
+                        box.Close();
+                    }
+                };
+                watchdog.Start();
                 try { action(); }
-                catch (Exception ex) { error = ex; }
-                finally { foreach (var form in Application.OpenForms.Cast<Form>().ToList()) form.Dispose(); }
+                catch (Exception ex) { error ??= ex; }
+                finally
+                {
+                    watchdog.Dispose();
+                    foreach (var form in Application.OpenForms.Cast<Form>().ToList()) form.Dispose();
+                }
             }));
             if (error != null) throw new TargetInvocationException(error.Message, error);
         }

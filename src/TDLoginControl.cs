@@ -135,6 +135,8 @@ namespace RaldaNo.Controls
     {
       this.loginTextEdit.TextChanged += new EventHandler(this.On_TextChanged);
       this.passwordTextEdit.TextChanged += new EventHandler(this.On_TextChanged);
+      this.loginTextEdit.KeyDown += new KeyEventHandler(this.TDLoginControl_KeyDown);
+      this.passwordTextEdit.KeyDown += new KeyEventHandler(this.TDLoginControl_KeyDown);
       // User is created only on Load, so the EditValueChanged handlers and CheckUser throw a
       // NullReferenceException if they run before Load.
       this.User = new TDUser();
@@ -192,8 +194,8 @@ namespace RaldaNo.Controls
 
     private void TDLoginControl_KeyDown(object sender, KeyEventArgs e)
     {
-      // Only Return raises EnterButtonClickEvent, and only when the key reaches this control's own
-      // KeyDown.
+      // Only Return raises EnterButtonClickEvent, pressed in this control or in its user name or
+      // password box.
       if (e.KeyCode != Keys.Return)
         return;
       this.onEnterButtonClick();

@@ -81,7 +81,7 @@ namespace RaldaNo.Controls
                         // The comparison function is chosen from the owner's PopupFilterMode and
                         // is the same for every column and word.
                         tokenCriterion.Add(new FunctionOperator(
-                            editOwner.PopupFilterMode == PopupFilterMode.Contains || editOwner.PopupFilterMode == PopupFilterMode.Default ? FunctionOperatorType.StartsWith : FunctionOperatorType.Contains,
+                            editOwner.PopupFilterMode == PopupFilterMode.Contains || editOwner.PopupFilterMode == PopupFilterMode.Default ? FunctionOperatorType.Contains : FunctionOperatorType.StartsWith,
                             new OperandProperty(col.FieldName),
                             new OperandValue(token)
                         ));

@@ -373,6 +373,11 @@ namespace RaldaNo.Controls
       }
     }
 
+    private void searchLookUpEditView_RowClick(object sender, RowClickEventArgs e)
+    {
+      m_IsSelectedByUser = true;
+    }
+
     private void searchLookUpEdit_EditValueChanging(object sender, ChangingEventArgs e)
     {
       NotifyValueChanging(e);
@@ -434,6 +439,9 @@ namespace RaldaNo.Controls
         var sourceRow = searchLookUpEdit.GetSelectedDataRow();
         if (sourceRow == null)
           return string.Empty;
+
+        if (sourceRow is DataRowView rowView)
+          sourceRow = rowView.Row;
 
         if (sourceRow is DataRow dataRow)
           return dataRow[fieldName].ToString();
@@ -602,6 +610,7 @@ namespace RaldaNo.Controls
       this.searchLookUpEditView.OptionsSelection.EnableAppearanceFocusedCell = false;
       this.searchLookUpEditView.OptionsView.ShowDetailButtons = false;
       this.searchLookUpEditView.OptionsView.ShowGroupPanel = false;
+      this.searchLookUpEditView.RowClick += new DevExpress.XtraGrid.Views.Grid.RowClickEventHandler(this.searchLookUpEditView_RowClick);
       // 
       // TDSearchLookUpEdit
       // 

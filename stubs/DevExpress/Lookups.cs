@@ -132,8 +132,8 @@ namespace DevExpress.XtraEditors
         protected override void OnPopupShown()
         {
             var view = Properties.View;
+            view.TopRow = 0;
             view.FocusedRowHandle = view.GetRowHandle(Properties.GetIndexByKeyValue(EditValue));
-            view.TopRow = Math.Max(0, view.FocusedRowHandle);
         }
 
         protected override object PopupValue =>

@@ -356,9 +356,9 @@ namespace RaldaNo.Controls
             }
 
             var type = mainControl.GetType();
-            // Containers (LayoutControl and any UserControl) are skipped as focus targets, but
-            // their children are still walked below.
-            if (mainControl.CanSelect && mainControl.TabStop && type != typeof(DevExpress.XtraLayout.LayoutControl) && !typeof(UserControl).IsAssignableFrom(type))
+            // Containers (LayoutControl, any UserControl and the form itself) are skipped as focus
+            // targets, but their children are still walked below.
+            if (mainControl.CanSelect && mainControl.TabStop && type != typeof(DevExpress.XtraLayout.LayoutControl) && !typeof(UserControl).IsAssignableFrom(type) && !(mainControl is Form))
             {
                 yield return mainControl;
             }

@@ -165,3 +165,38 @@ namespace RaldaNo.Controls.Tests
         }
     }
 }
+
+namespace RaldaNo.Controls.Tests
+{
+    /// <summary>
+    /// Real key presses through the X server's XTEST extension, delivered to a form that is given
+    /// the X input focus (Xvfb runs no window manager to do that).
+    /// </summary>
+    static class XKeys
+    {
+        [System.Runtime.InteropServices.DllImport("libX11.so.6")] static extern IntPtr XOpenDisplay(IntPtr name);
+        [System.Runtime.InteropServices.DllImport("libX11.so.6")] static extern int XFlush(IntPtr display);
+        [System.Runtime.InteropServices.DllImport("libX11.so.6")] static extern int XSetInputFocus(IntPtr display, IntPtr window, int revertTo, IntPtr time);
+        [System.Runtime.InteropServices.DllImport("libX11.so.6")] static extern int XKeysymToKeycode(IntPtr display, IntPtr keysym);
+        [System.Runtime.InteropServices.DllImport("libXtst.so.6")] static extern int XTestFakeKeyEvent(IntPtr display, int keycode, bool press, IntPtr delay);
+
+        public const int Tab = 0xff09, Shift = 0xffe1;
+        static readonly IntPtr s_Display = XOpenDisplay(IntPtr.Zero);
+
+        public static void Focus(Form form)
+        {
+            XSetInputFocus(s_Display, form.Handle, 2, IntPtr.Zero);
+            XFlush(s_Display);
+            Ui.Pump(100);
+        }
+
+        /// <summary>Presses the keys in order and releases them in reverse order.</summary>
+        public static void Press(params int[] keysyms)
+        {
+            foreach (var key in keysyms) XTestFakeKeyEvent(s_Display, XKeysymToKeycode(s_Display, (IntPtr)key), true, IntPtr.Zero);
+            foreach (var key in Enumerable.Reverse(keysyms)) XTestFakeKeyEvent(s_Display, XKeysymToKeycode(s_Display, (IntPtr)key), false, IntPtr.Zero);
+            XFlush(s_Display);
+            Ui.Pump(100);
+        }
+    }
+}

@@ -178,7 +178,9 @@ namespace DevExpress.XtraEditors.Mask
 
     public class MaskProperties
     {
-        public string EditMask { get; set; } = "";
+        internal Action Changed;
+        string editMask = "";
+        public string EditMask { get => editMask; set { editMask = value; Changed?.Invoke(); } }
         public MaskType MaskType { get; set; }
         public bool UseMaskAsDisplayFormat { get; set; }
         public bool ShowPlaceHolders { get; set; } = true;

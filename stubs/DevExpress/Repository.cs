@@ -53,6 +53,7 @@ namespace DevExpress.XtraEditors.Repository
 
     public class RepositoryItemTextEdit : RepositoryItem
     {
+        public RepositoryItemTextEdit() { DisplayFormat.Changed = Mask.Changed = Changed; }
         int maxLength;
         char passwordChar;
         CharacterCasing casing;

@@ -18,8 +18,10 @@ namespace DevExpress.Utils
     /// <summary>Format string applied to values shown as text.</summary>
     public class FormatInfo
     {
+        internal Action Changed;
+        string formatString = "";
         public FormatType FormatType { get; set; }
-        public string FormatString { get; set; } = "";
+        public string FormatString { get => formatString; set { formatString = value; Changed?.Invoke(); } }
 
         public void Assign(FormatInfo info)
         {

@@ -132,6 +132,25 @@ namespace RaldaNo.Controls.Tests
         });
 
         [Fact]
+        public void PopupPaintsTheFocusedRowInactiveCellsAndTheMatchedText() => Ui.Run(() =>
+        {
+            var edit = LookUp(Fruits());
+            edit.AddColumn("codeColumn", "Code", "Code", 1);
+            edit.MultiColumnSearch = true;
+            Input.Type(edit.Find<TextBox>(), "pe");
+            var grid = PopupGrid(edit);
+            using (var bitmap = new Bitmap(grid.Width, grid.Height))
+            {
+                grid.DrawToBitmap(bitmap, grid.ClientRectangle);
+                int Pixel(int x, int y) => bitmap.GetPixel(x, y).ToArgb();
+                Assert.Equal(SystemColors.Highlight.ToArgb(), Pixel(grid.Width - 3, 20 + 10));
+                Assert.Equal(Color.FromArgb(255, 192, 192).ToArgb(), Pixel(1, 20 + 20 + 2));
+                Assert.Equal(SystemColors.Window.ToArgb(), Pixel(grid.Width - 3, 20 + 20 + 10));
+                Assert.Contains(Enumerable.Range(0, grid.Width).Select(x => Pixel(x, 20 + 20 + 10)), p => p == Color.Gold.ToArgb());
+            }
+        });
+
+        [Fact]
         public void PopupWidensToItsFittedColumns() => Ui.Run(() =>
         {
             var edit = LookUp(new List<Item> { new Item { Id = 1, Description = new string('w', 60), Code = new string('c', 60) } });

@@ -51,7 +51,6 @@ namespace DevExpress.XtraEditors.Controls
     public class ComboBoxItemCollection : ItemCollection<object>
     {
         internal Action Changed;
-        public void AddRange(object[] items) => base.AddRange(items);
         protected override void OnChanged() => Changed?.Invoke();
     }
 

@@ -327,8 +327,6 @@ namespace DevExpress.XtraEditors
 
         public void ClosePopup() => ClosePopup(true);
 
-        public void CancelPopup() => ClosePopup(false);
-
         protected virtual void ClosePopup(bool accept)
         {
             if (!IsPopupOpen) return;

@@ -195,13 +195,13 @@ namespace DevExpress.XtraEditors
 
         public string GetItemText(int index) => rows != null ? $"{Member(GetItem(index), DisplayMember)}" : $"{GetItem(index)}";
 
-        public CheckState GetItemCheckState(int index) => rows != null ? boundStates[index] : Items[index].CheckState;
+        CheckState GetItemCheckState(int index) => rows != null ? boundStates[index] : Items[index].CheckState;
 
         public bool GetItemChecked(int index) => GetItemCheckState(index) == CheckState.Checked;
 
         public void SetItemChecked(int index, bool value) => SetItemCheckState(index, value ? CheckState.Checked : CheckState.Unchecked);
 
-        public void SetItemCheckState(int index, CheckState state)
+        void SetItemCheckState(int index, CheckState state)
         {
             var old = GetItemCheckState(index);
             if (old == state) return;

@@ -217,7 +217,7 @@ namespace RaldaNo.Controls
 
             if (m_ShowWarningMessage)
             {
-                string code = (this.GetRowValue(item, "Description") ?? this.GetRowValue(item, "Code")).ToString();
+                string code = $"{this.GetRowValue(item, "Description") ?? this.GetRowValue(item, "Code")}";
 
                 if (!InitFlag)
                 {

@@ -74,11 +74,10 @@ namespace RaldaNo.Controls
       set
       {
         this.databaseTDLookUpEdit.DataSource = (object) value;
-        // An empty or null list leaves databasePanel's visibility as it was and only shrinks the
-        // height to 120, so a panel shown earlier stays visible in the smaller space.
+        // An empty or null list hides the database row, as DatabaseListVisible = false does.
         if (value == null || value.Count == 0)
         {
-          this.Height = 120;
+          this.DatabaseListVisible = false;
         }
         else
         {
@@ -140,8 +139,7 @@ namespace RaldaNo.Controls
       // User is created only on Load, so the EditValueChanged handlers and CheckUser throw a
       // NullReferenceException if they run before Load.
       this.User = new TDUser();
-      // Assigning an empty list here runs the DatabaseList setter, which sets the height to 120
-      // without hiding the database panel.
+      // Assigning an empty list here runs the DatabaseList setter, which hides the database row.
       this.DatabaseList = new List<MenuDatabase>();
       this.Height = 120;
     }

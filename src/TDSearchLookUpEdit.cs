@@ -391,9 +391,8 @@ namespace RaldaNo.Controls
 
     private object GetSourceRowByKeyValue(object value)
     {
-      var index = searchLookUpEdit.Properties.GetIndexByKeyValue(value);
-      var data = searchLookUpEdit.Properties.View.GetDataRow(index);
-      return data;
+      var data = searchLookUpEdit.Properties.GetRowByKeyValue(value);
+      return data is DataRowView view ? view.Row : data;
     }
 
     public void AddColumn(string columnName, string fieldName, string columnCaption, int visibleIndex)

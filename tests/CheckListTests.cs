@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Data;
 using System.Drawing;
 using System.Linq;
 using System.Threading;
@@ -69,6 +70,18 @@ namespace RaldaNo.Controls.Tests
 
             control.HideInactiveItems = true;
             Assert.Equal(2, control.ItemCount);
+
+            var table = new DataTable();
+            table.Columns.Add("Id", typeof(int));
+            table.Columns.Add("Name");
+            table.Columns.Add("IsActive", typeof(bool));
+            table.Rows.Add(1, "Alpha", false);
+            control.HideInactiveItems = false;
+            control.DisplayMember = "Name";
+            control.DataSource = table;
+            message = Input.AnswerMessageBox(() => Input.Click(list, 60, Row / 2));
+            Assert.Contains("Inactive item  can not be selected.", message);
+            Assert.False(control.GetItemChecked(0));
         });
 
         [Fact]

@@ -193,6 +193,14 @@ namespace RaldaNo.Controls.Tests
             edit.ShowPopup();
             Input.Click(PopupGrid(edit), 10, 20 + 20 + 10);
             Assert.Equal(2, edit.CurrentIdValue);
+
+            edit.CurrentIdValue = 1;
+            edit.ShowPopup();
+            Input.Type(edit.Find<TextBox>(), "een p");
+            Assert.Equal(1, PopupRows(edit));
+            Input.Click(PopupGrid(edit), 10, 20 + 10);
+            Assert.Equal(2, edit.CurrentIdValue);
+            Assert.Equal("Green pear", edit.TextValue);
         });
 
         [Fact]
@@ -206,6 +214,8 @@ namespace RaldaNo.Controls.Tests
             Assert.Equal("anna", login.User.Name);
             Assert.Equal("secret", login.User.Pass);
             Assert.Equal('*', boxes[0].PasswordChar);
+            Assert.False(login.DatabaseListVisible || login.Find<TDLookUpEdit>().Visible);
+            Assert.True(login.PointToClient(boxes[0].PointToScreen(new Point(0, boxes[0].Height))).Y <= login.ClientSize.Height);
 
             login.DatabaseList = new List<MenuDatabase> { new MenuDatabase { Id = 7, Name = "Main" }, new MenuDatabase { Id = 8, Name = "Test" } };
             Assert.Equal(160, login.Height);

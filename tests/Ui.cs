@@ -145,7 +145,7 @@ namespace RaldaNo.Controls.Tests
             Application.DoEvents();
         }
 
-        /// <summary>Closes the next message box that opens and gives its text.</summary>
+        /// <summary>Closes the next message box that opens and gives its title, message and button texts.</summary>
         public static string AnswerMessageBox(Action action, DialogResult answer = DialogResult.OK)
         {
             string text = null;
@@ -155,7 +155,8 @@ namespace RaldaNo.Controls.Tests
                 var box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "MessageBoxForm");
                 if (box == null) return;
                 timer.Stop();
-                text = string.Join(" ", Ui.All(box).Select(c => c.Text).Where(t => t.Length > 0).Prepend(box.Text));
+                var message = box.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic)?.GetValue(box) as string;
+                text = string.Join(" ", new[] { box.Text, message }.Concat(Ui.All(box).Select(c => c.Text)).Where(t => !string.IsNullOrEmpty(t)));
                 box.DialogResult = answer;
             };
             timer.Start();

@@ -230,6 +230,15 @@ namespace RaldaNo.Controls.Tests
             dateEdit.ShowPopup();
             var days = Ui.All(panel.FindForm()).OfType<Button>().Where(b => b.Tag is DateTime).ToList();
             Assert.All(days, d => Assert.Equal(((DateTime)d.Tag).DayOfWeek != DayOfWeek.Sunday, d.Enabled));
+            Assert.All(days, d =>
+            {
+                using (var bitmap = new Bitmap(d.Width, d.Height))
+                {
+                    d.DrawToBitmap(bitmap, new Rectangle(Point.Empty, d.Size));
+                    var back = bitmap.GetPixel(3, 3);
+                    Assert.Contains(Enumerable.Range(3, d.Width - 6).SelectMany(x => Enumerable.Range(3, d.Height - 6).Select(y => bitmap.GetPixel(x, y))), p => p != back);
+                }
+            });
             days.First(d => (DateTime)d.Tag == new DateTime(2024, 5, 15)).PerformClick();
             Assert.Equal(new DateTime(2024, 5, 15), panel.Date);
         });
@@ -445,11 +454,13 @@ namespace RaldaNo.Controls.Tests
             var panel = Ui.Show(new TextViewControl { Value = "line" });
             var label = panel.valueLabel;
             Assert.Equal("line", label.Text);
-            panel.ValueFont = new Font(FontFamily.GenericSansSerif, 12);
+            var font = new Font(FontFamily.GenericSansSerif, 12, FontStyle.Italic);
+            panel.ValueFont = font;
             Assert.Equal(12, label.Font.Size);
             panel.Value = string.Join(" ", Enumerable.Repeat("word", 100));
             panel.Scrollable = true;
             Assert.True(label.Height > panel.Height);
+            Assert.Equal(font, panel.ValueFont);
             panel.Clear();
             Assert.Equal("", panel.Value);
         });

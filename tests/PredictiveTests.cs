@@ -86,6 +86,12 @@ namespace RaldaNo.Controls.Tests
             var grid = Popup(panel).Find<GridControl>();
             Assert.True(grid.Focused);
             Input.Key(grid, Keys.Down);
+            using (var bitmap = new Bitmap(grid.Width, grid.Height))
+            {
+                grid.DrawToBitmap(bitmap, grid.ClientRectangle);
+                Assert.NotEqual(SystemColors.Highlight.ToArgb(), bitmap.GetPixel(5, 2).ToArgb());
+                Assert.Equal(SystemColors.Highlight.ToArgb(), bitmap.GetPixel(5, 20 + 2).ToArgb());
+            }
             Input.Key(grid, Keys.Return);
             Assert.Same(s_Items[1], Assert.Single(selected));
             Assert.Equal("Alpine", box.Text);

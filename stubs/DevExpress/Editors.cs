@@ -486,8 +486,9 @@ namespace DevExpress.XtraEditors
 
         public DateEdit()
         {
-            var prev = new Button { Text = "<", Size = new Size(24, 20), Location = new Point(0, 0), TabStop = false };
-            var next = new Button { Text = ">", Size = new Size(24, 20), Anchor = AnchorStyles.Top | AnchorStyles.Right, TabStop = false };
+            // Buttons are 22 pixels high: Mono draws no text on a lower one.
+            var prev = new Button { Text = "<", Size = new Size(24, 22), Location = new Point(0, 0), TabStop = false };
+            var next = new Button { Text = ">", Size = new Size(24, 22), Anchor = AnchorStyles.Top | AnchorStyles.Right, TabStop = false };
             prev.Click += (s, e) => ShowMonth(shownMonth.AddMonths(-1));
             next.Click += (s, e) => ShowMonth(shownMonth.AddMonths(1));
             calendar.Controls.Add(prev);
@@ -495,7 +496,7 @@ namespace DevExpress.XtraEditors
             calendar.Controls.Add(month);
             for (int i = 0; i < 42; i++)
             {
-                var day = new Button { Size = new Size(30, 20), Location = new Point(i % 7 * 30, 22 + i / 7 * 20), FlatStyle = FlatStyle.Flat, TabStop = false };
+                var day = new Button { Size = new Size(30, 22), Location = new Point(i % 7 * 30, 22 + i / 7 * 22), FlatStyle = FlatStyle.Flat, TabStop = false };
                 day.Click += (s, e) => PickDate((DateTime)((Button)s).Tag);
                 calendar.Controls.Add(day);
                 days.Add(day);
@@ -510,7 +511,7 @@ namespace DevExpress.XtraEditors
 
         public DateTime DateTime { get => EditValue is DateTime d ? d : DateTime.MinValue; set => EditValue = value; }
 
-        protected override Size PopupSize => new Size(Math.Max(Width, 212), 148);
+        protected override Size PopupSize => new Size(Math.Max(Width, 212), 160);
 
         protected override object ParseText(string text)
         {

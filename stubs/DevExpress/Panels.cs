@@ -55,7 +55,8 @@ namespace DevExpress.XtraEditors
         }
 
         protected override void OnTextChanged(EventArgs e) { base.OnTextChanged(e); FitSize(); Invalidate(); }
-        protected override void OnFontChanged(EventArgs e) { base.OnFontChanged(e); FitSize(); }
+        /// <summary>Font and Appearance.Font are one setting, so a later appearance change keeps this font.</summary>
+        protected override void OnFontChanged(EventArgs e) { base.OnFontChanged(e); if (Appearance.Options.UseFont) Appearance.Font = Font; FitSize(); }
         protected override void OnSizeChanged(EventArgs e) { base.OnSizeChanged(e); if (autoSizeMode == LabelAutoSizeMode.Vertical) FitSize(); }
 
         protected override void OnPaint(PaintEventArgs e)

@@ -65,7 +65,7 @@ namespace DevExpress.XtraEditors.Repository
 
         IList Rows => XtraGrid.Rows.List(dataSource);
 
-        public int GetIndexByKeyValue(object keyValue)
+        internal int GetIndexByKeyValue(object keyValue)
         {
             var rows = Rows;
             for (int i = 0; i < rows.Count; i++)

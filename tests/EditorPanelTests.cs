@@ -39,14 +39,14 @@ namespace RaldaNo.Controls.Tests
         });
 
         [Fact]
-        public void ControlVisibleUnlessBusinessUnitIsHidden()
+        public void ControlVisibleUnlessBusinessUnitIsHidden() => Ui.Run(() =>
         {
             var panel = new InputPanel();
             panel.HideFromBU.Add(5);
             Assert.False(panel.TDControlVisible(Customer.None, 5));
             Assert.True(panel.TDControlVisible(Customer.None, 6));
             Assert.True(panel.TDControlVisible(Customer.None));
-        }
+        });
 
         [Fact]
         public void TabAndShiftTabRaiseTabPressExtendedEvent() => Ui.Run(() =>

@@ -69,8 +69,8 @@ namespace RaldaNo.Controls
             // In view mode the editor is disabled; the disabled appearance keeps its text black.
             dataValue.Enabled = !viewMode;
 
-            // View mode clears the mandatory flag, and it is not restored when view mode ends.
-            IsMandatory = !viewMode && IsMandatory;
+            // View mode shows the field as not mandatory; the flag itself is kept for edit mode.
+            dataValue.BackColor = !viewMode && IsMandatory ? MandatoryColor : NonMandatoryColor;
             dataValue.ForeColor = viewMode ? ViewModeTextColor : ForeColor;
         }
         #endregion

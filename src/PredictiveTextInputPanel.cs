@@ -364,10 +364,13 @@ namespace RaldaNo.Controls
 
         /// <summary>
         /// Called by the predictive handler with the search text and its result list. This method
-        /// may run at any time after the handler is invoked.
+        /// may run at any time after the handler is invoked; results for text that is no longer in
+        /// the field are dropped.
         /// </summary>
         private void OnPredictiveCallBack(string text, IList list)
         {
+            if (text != dataValue.Text)
+                return;
             m_SearchString = text;
             PopupDataSource = list;
         }

@@ -74,6 +74,9 @@ namespace RaldaNo.Controls
         public TDBooleanIntControl()
         {
             InitializeComponent();
+            // The items are filled here, not at Load, so a Value or Index set before Load is kept.
+            Load -= TDBooleanIntControl_Load;
+            TDBooleanIntControl_Load(this, EventArgs.Empty);
         }
 
         private void TDBooleanIntControl_ClearControlEvent()
@@ -93,8 +96,8 @@ namespace RaldaNo.Controls
 
         private void TDBooleanIntControl_Load(object sender, EventArgs e)
         {
-            // The items are replaced on Load, so any items set in the designer are discarded. The
-            // order must remain "true" then "false", because Value maps true to index 0.
+            // The items are replaced, so any items set in the designer are discarded. The order
+            // must remain "true" then "false", because Value maps true to index 0.
             dataValue.Properties.Items.Clear();
             dataValue.Properties.Items.AddRange(new object[2]
             {

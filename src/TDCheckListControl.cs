@@ -152,10 +152,10 @@ namespace RaldaNo.Controls
 
         void OnItemCheckedChanged()
         {
-            if ((!m_EventsEnabled) || (ItemCheckedChanged == null))
+            if (!m_EventsEnabled)
                 return;
 
-            ItemCheckedChanged(this, new EventArgs());
+            ItemCheckedChanged?.Invoke(this, new EventArgs());
             NotifyValueChanged(this);
         }
 

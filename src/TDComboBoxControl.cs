@@ -26,12 +26,12 @@ namespace RaldaNo.Controls
         public string DisplayMember
         {
             get; set;
-        }
+        } = "Description";
 
         public string ValueMember
         {
             get; set;
-        }
+        } = "Id";
 
         /// <summary>
         /// Accepts only a DataTable or an IList, checked in that order, so a DataTable always goes
@@ -200,10 +200,10 @@ namespace RaldaNo.Controls
         #region Events
         private void TDComboBoxControl_Load(object sender, EventArgs e)
         {
-            // Runs on Load and overwrites any member names set before that, so DataSource items
-            // must expose Description and Id members or columns.
-            this.DisplayMember = "Description";
-            this.ValueMember = "Id";
+            // The member names default to Description and Id from the start; Load keeps any names
+            // the host set and only fills in a name that was set to null.
+            this.DisplayMember = this.DisplayMember ?? "Description";
+            this.ValueMember = this.ValueMember ?? "Id";
         }
 
         private void comboBoxEdit_TextChanged(object sender, EventArgs e)
@@ -292,7 +292,7 @@ namespace RaldaNo.Controls
                 {
                     // The first item whose value equals the argument wins, so duplicate values
                     // always select the earliest.
-                    if(GetValueMember(item).Equals(value))
+                    if(Equals(GetValueMember(item), value))
                     {
                         return m_List.IndexOf(item);
                     }

@@ -130,9 +130,9 @@ namespace RaldaNo.Controls
         [Browsable(false)]
         public bool IsEmpty
         {
-            // Tests the editor's EditValue, not its text. The designer sets EditValue to an empty
-            // string, so the field does not count as empty until a null is stored.
-            get { return this.valueTextEdit.EditValue == null; }
+            // Tests the editor's EditValue, not its text. Null and the empty string the designer
+            // sets both count as empty.
+            get { return string.IsNullOrEmpty(Convert.ToString(this.valueTextEdit.EditValue)); }
         }
 
         public bool IsValueRequired { get; set; }
@@ -152,11 +152,11 @@ namespace RaldaNo.Controls
             }
         }
         /// <summary>
-        /// The field defaults to true, but the designer hides the button, so it stays hidden until
+        /// The field defaults to false, as the designer hides the button, so it stays hidden until
         /// this property is set.
         /// </summary>
-        bool  m_ShowClearButton=true;
-        [DefaultValue(true)]
+        bool  m_ShowClearButton=false;
+        [DefaultValue(false)]
         public bool ShowClearButton 
         { 
             get

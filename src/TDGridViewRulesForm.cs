@@ -22,6 +22,9 @@ namespace RaldaNo.Controls {
 		}
 
 		private void gridRuleGridView_PopupMenuShowing(object sender, PopupMenuShowingEventArgs e) {
+			// Where the grid supplies no menu, such as on a row cell, there is nothing to drop.
+			if (e.Menu == null)
+				return;
 			// Walks backwards so removing an item does not shift the indices still to be visited.
 			for (int i = ((DXSubMenuItem)e.Menu).Items.Count - 1; i >= 0; i--) {
 				DXMenuItem item = ((DXSubMenuItem)e.Menu).Items[i];

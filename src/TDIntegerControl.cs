@@ -77,7 +77,7 @@ namespace RaldaNo.Controls
       set { spinEdit.Properties.Mask.Assign(value); }
     }
 
-    [DefaultValue(true)]
+    [DefaultValue(false)]
     public bool ShowClearButton
     {
       get { return clearValueSimpleButton.Visible; }

@@ -61,7 +61,7 @@ namespace RaldaNo.Controls
 
     [Browsable(false)]
     [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
-    public TDUser User { get; set; }
+    public TDUser User { get; set; } = new TDUser();
 
     [Browsable(false)]
     [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
@@ -136,12 +136,13 @@ namespace RaldaNo.Controls
       this.passwordTextEdit.TextChanged += new EventHandler(this.On_TextChanged);
       this.loginTextEdit.KeyDown += new KeyEventHandler(this.TDLoginControl_KeyDown);
       this.passwordTextEdit.KeyDown += new KeyEventHandler(this.TDLoginControl_KeyDown);
-      // User is created only on Load, so the EditValueChanged handlers and CheckUser throw a
-      // NullReferenceException if they run before Load.
-      this.User = new TDUser();
-      // Assigning an empty list here runs the DatabaseList setter, which hides the database row.
-      this.DatabaseList = new List<MenuDatabase>();
-      this.Height = 120;
+      // A new User is made on Load from the user name and password already in the boxes, so
+      // values the host set before Load are kept.
+      this.User = new TDUser { Name = this.loginTextEdit.Text, Pass = this.passwordTextEdit.Text };
+      // A list the host assigned before Load is kept; with none, assigning an empty list runs the
+      // DatabaseList setter, which hides the database row.
+      this.DatabaseList = this.DatabaseList ?? new List<MenuDatabase>();
+      this.Height = this.DatabaseList.Count > 0 ? 160 : 120;
     }
 
     private void On_TextChanged(object sender, EventArgs e)

@@ -250,7 +250,7 @@ namespace RaldaNo.Controls
     private DevExpress.XtraEditors.SearchLookUpEdit searchLookUpEdit;
     private DevExpress.XtraGrid.Views.Grid.GridView searchLookUpEditView;
     private bool m_HideDisplayColumn;
-    private bool m_ShowClearButton;
+    private bool m_ShowClearButton = true;
 
     public bool HideDisplayColumn
     {
@@ -446,8 +446,8 @@ namespace RaldaNo.Controls
           return dataRow[fieldName].ToString();
 
         var prop = sourceRow.GetType().GetProperty(fieldName);
-        // A null property value makes ToString throw, which is logged and rethrown.
-        return prop == null ? string.Empty : prop.GetValue(sourceRow, null).ToString();
+        // A missing property or a null value gives an empty string.
+        return prop == null ? string.Empty : $"{prop.GetValue(sourceRow, null)}";
       }
       catch (Exception ex)
       {

@@ -153,7 +153,7 @@ namespace RaldaNo.Controls
         /// <summary>
         /// The designer hides the button at start, so it stays hidden until this is set to true.
         /// </summary>
-        [System.ComponentModel.DefaultValue(true)]
+        [System.ComponentModel.DefaultValue(false)]
         public bool ShowClearButton
         {
             get { return m_ShowClearButton; }

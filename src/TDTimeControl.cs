@@ -85,7 +85,7 @@ namespace RaldaNo.Controls
             }
         }
 
-        [System.ComponentModel.DefaultValue(true)]
+        [System.ComponentModel.DefaultValue(false)]
         public bool ShowClearButton
         {
             // Unlike the text control, no separate flag is kept; the button's own visibility is

@@ -13,6 +13,11 @@ namespace RaldaNo.Controls
     /// </summary>
     public class TextBoxEditor : UITypeEditor
     {
+        public override UITypeEditorEditStyle GetEditStyle(ITypeDescriptorContext context)
+        {
+            return UITypeEditorEditStyle.DropDown;
+        }
+
         public override object EditValue(ITypeDescriptorContext context, System.IServiceProvider provider, object value)
         {
             IWindowsFormsEditorService  edSvc = (IWindowsFormsEditorService) provider.GetService(typeof(IWindowsFormsEditorService));

@@ -31,6 +31,10 @@ namespace RaldaNo.Controls.Tests
         {
             var control = BoundList();
             var list = control.dataCheckList;
+            int values = 0;
+            control.ValueChangedEvent += s => values++;
+            control.SetItemChecked(1, true);
+            Assert.Equal(1, values);
             int changes = 0;
             control.ItemCheckedChanged += (s, e) => changes++;
 

@@ -59,6 +59,7 @@ namespace RaldaNo.Controls.Tests
         {
             var host = new EditorHost(null, null) { OnDropDown = c => c.Text = "edited\r\ntext" };
             Assert.Equal("edited\r\ntext", new TextBoxEditor().EditValue(host, host, "old"));
+            Assert.Equal(UITypeEditorEditStyle.DropDown, new TextBoxEditor().GetEditStyle(host));
             Assert.Equal("42", new TextEditor().EditValue(host, host, 42));
             Assert.Equal(UITypeEditorEditStyle.DropDown, new TextEditor().GetEditStyle(host));
         });

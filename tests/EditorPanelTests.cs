@@ -137,7 +137,10 @@ namespace RaldaNo.Controls.Tests
             Assert.True(panel.IsEmpty);
             panel.ViewMode = true;
             Assert.False(edit.Enabled);
-            Assert.False(panel.IsMandatory);
+            Assert.Equal(SystemColors.Window, edit.BackColor);
+            panel.ViewMode = false;
+            Assert.True(panel.IsMandatory);
+            Assert.Equal(Color.Wheat, edit.BackColor);
         });
 
         [Fact]
@@ -155,6 +158,7 @@ namespace RaldaNo.Controls.Tests
         [Fact]
         public void BooleanIntControlMapsTrueAndFalseAndClears() => Ui.Run(() =>
         {
+            Assert.Equal(1, Ui.Show(new TDBooleanIntControl { Value = false }).Index);
             var panel = Ui.Show(new TDBooleanIntControl());
             int changes = 0;
             panel.ValueChangedEvent += s => changes++;
@@ -202,6 +206,13 @@ namespace RaldaNo.Controls.Tests
             Assert.Equal(-1, panel.SelectedIndex);
             Assert.True(panel.IsEmpty);
             Assert.Throws<ArgumentException>(() => panel.DataSource = "text");
+
+            var items = Items();
+            items[0].Code = null;
+            var coded = Ui.Show(new TDComboBoxControl { ValueMember = "Code", DataSource = items, SelectedValue = "B2" });
+            Assert.Equal("Beta", coded.SelectedText);
+            coded.SelectedValue = "C3";
+            Assert.Equal("Gamma", coded.SelectedText);
         });
 
         [Fact]
@@ -257,6 +268,17 @@ namespace RaldaNo.Controls.Tests
         });
 
         [Fact]
+        public void ShowClearButtonStartsAtItsDeclaredDefault() => Ui.Run(() =>
+        {
+            foreach (var panel in new InputPanel[] { new TDTextListEdit(), new TDTimeControl(), new TDIntegerControl(), new TDSearchLookUpEdit(), new TDDecimalControl() })
+            {
+                var property = System.ComponentModel.TypeDescriptor.GetProperties(Ui.Show(panel))["ShowClearButton"];
+                Assert.False(property.ShouldSerializeValue(panel), panel.GetType().Name);
+                Assert.Equal(property.GetValue(panel), panel.Find<SimpleButton>("clearValueSimpleButton").Visible);
+            }
+        });
+
+        [Fact]
         public void TimeControlDropsSecondsAndClears() => Ui.Run(() =>
         {
             var panel = Ui.Show(new TDTimeControl { ShowClearButton = true });
@@ -276,6 +298,7 @@ namespace RaldaNo.Controls.Tests
         public void DecimalControlParsesAndFormatsItsValue() => Ui.Run(() =>
         {
             var panel = Ui.Show(new TDDecimalControl { EditMask = "n2", ShowClearButton = true });
+            Assert.True(panel.IsEmpty);
             panel.Value = 1234.5m;
             Assert.Equal(1234.5m.ToString("n2"), panel.Find<TextBox>().Text);
             Assert.Equal(1234.5m, panel.EditValue);

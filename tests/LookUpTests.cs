@@ -201,6 +201,12 @@ namespace RaldaNo.Controls.Tests
             Input.Click(PopupGrid(edit), 10, 20 + 10);
             Assert.Equal(2, edit.CurrentIdValue);
             Assert.Equal("Green pear", edit.TextValue);
+
+            var fruits = Fruits();
+            fruits[0].Code = null;
+            edit.DataSource = fruits;
+            edit.CurrentIdValue = 1;
+            Assert.Equal("", edit.GetCurrentRowFieldValue("Code"));
         });
 
         [Fact]
@@ -230,6 +236,12 @@ namespace RaldaNo.Controls.Tests
             Assert.Equal(1, enters);
             Assert.True(login.CheckUser());
             Assert.Equal(-1, login.User.Id);
+
+            var saved = new TDLoginControl { UserName = "bob", UserPass = "pw", DatabaseList = new List<MenuDatabase> { new MenuDatabase { Id = 9, Name = "Saved" } } };
+            Ui.Show(saved, 700, 500);
+            Assert.Equal(("bob", "pw"), (saved.User.Name, saved.User.Pass));
+            Assert.Equal(9, saved.SelectedDatabase.Id);
+            Assert.Equal(160, saved.Height);
         });
     }
 }

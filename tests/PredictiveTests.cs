@@ -73,6 +73,22 @@ namespace RaldaNo.Controls.Tests
         });
 
         [Fact]
+        public void ResultsForEarlierTextArrivingLateAreDropped() => Ui.Run(() =>
+        {
+            var answers = new List<Action>();
+            var panel = Ui.Show(new PredictiveTextInputPanel { DisplayMember = "Description", ValueMember = "Id", MinTextLengthForSearch = 2 });
+            panel.Init((text, count, callback) => answers.Add(() => callback(text, s_Items.Where(i => i.Description.StartsWith(text, StringComparison.OrdinalIgnoreCase)).ToList())));
+            var box = panel.Find<TextBox>();
+            box.Focus();
+            Input.Type(box, "alpi");
+            answers.Last()();
+            Ui.Pump();
+            answers.First()();
+            Ui.Pump();
+            Assert.Equal("Alpine", box.Text);
+        });
+
+        [Fact]
         public void DownMovesIntoThePopupWhereEnterOrDoubleClickSelectsAndEscapeCloses() => Ui.Run(() =>
         {
             var selected = new List<object>();

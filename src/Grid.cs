@@ -109,22 +109,23 @@ namespace RaldaNo.Controls
 		/// </summary>
 		protected override void DrawRowCell(GridViewDrawArgs e, GridCellInfo cell) 
 		{
-			if (cell.RowHandle == View.FocusedRowHandle) 
-			{
-				cell.Appearance.ForeColor = SystemColors.ActiveCaptionText;
-				cell.Appearance.BackColor = SystemColors.Highlight;
-			}
-
 			RepositoryItemTDGridLookUpEdit edit = View.GetLookUpOwner();
 			// With multi-column search, every cell highlights the popup filter text, matched by
-			// substring in Contains mode and otherwise from the start.
+			// substring in Contains and Default mode, as the filter does, and otherwise from the start.
 			if (edit != null && edit.MultiColumnSearch)
 			{ 
-				cell.ViewInfo.MatchedStringUseContains = edit.PopupFilterMode == PopupFilterMode.Contains;
+				cell.ViewInfo.MatchedStringUseContains = edit.PopupFilterMode == PopupFilterMode.Contains || edit.PopupFilterMode == PopupFilterMode.Default;
 				cell.ViewInfo.MatchedString = View.GetExtraFilterText(); 
 				// Appearance is refreshed before the base draw so the match settings apply to this
 				// paint.
 				e.ViewInfo.UpdateCellAppearance(cell);
+			}
+
+			// Set after the appearance refresh above, so the refresh cannot overwrite them.
+			if (cell.RowHandle == View.FocusedRowHandle) 
+			{
+				cell.Appearance.ForeColor = SystemColors.ActiveCaptionText;
+				cell.Appearance.BackColor = SystemColors.Highlight;
 			}
 
 			base.DrawRowCell (e, cell);

@@ -190,7 +190,7 @@ namespace RaldaNo.Controls
 
             foreach (var handle in handles)
             {
-                Unregister(handle);
+                m_RegisteredForms[handle].Unregister();
             }
             handles.Clear();
 

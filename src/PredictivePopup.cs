@@ -144,9 +144,9 @@ namespace RaldaNo.Controls
         {
             if (e.KeyCode == Keys.Return)
             {
-                // Unlike the double-click handler, there is no row-handle check, so listeners can
-                // receive whatever GetRow returns for an invalid handle.
-                NotifyObjectSelected(gridView.GetRow(gridView.FocusedRowHandle));
+                // As with a double-click, negative row handles are not reported.
+                if (gridView.FocusedRowHandle >= 0)
+                    NotifyObjectSelected(gridView.GetRow(gridView.FocusedRowHandle));
             }
             else if (e.KeyCode == Keys.Escape)
             {

@@ -254,7 +254,7 @@ namespace RaldaNo.Controls
                 var filteredDataSource = new List<object>();
                 foreach (object item in dataSource)
                 {
-                    if (GlobalTools.GetBool(this.GetRowValue(item, "IsActive"), false))
+                    if (GlobalTools.GetBool(this.GetRowValue(item, "IsActive"), true))
                         filteredDataSource.Add(item);
                 }
                 dataCheckList.DataSource = filteredDataSource;
@@ -315,7 +315,7 @@ namespace RaldaNo.Controls
                 {
                     if (Value[i].Id == val.Id)
                     {
-                        dataCheckList.SetItemChecked(i, true);
+                        dataCheckList.SetItemChecked(i, val.IsChecked);
                         Value[i].IsChecked = val.IsChecked;
                         break;
                     }

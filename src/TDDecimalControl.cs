@@ -254,7 +254,8 @@ namespace RaldaNo.Controls
         {
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(TDDecimalControl));
             this.valueTextEdit = new DevExpress.XtraEditors.TextEdit();
-            this.buttonImageList = new System.Windows.Forms.ImageList();
+            this.components = new System.ComponentModel.Container();
+            this.buttonImageList = new System.Windows.Forms.ImageList(this.components);
             this.groupComboPlusButtonPanel = new DevExpress.XtraEditors.PanelControl();
             this.clearValueSimpleButton = new DevExpress.XtraEditors.SimpleButton();
             ((System.ComponentModel.ISupportInitialize)(this.valuePanel)).BeginInit();

@@ -170,8 +170,8 @@ namespace RaldaNo.Controls
     {
       // The add-new text must have been edited since the last sync, must be non-empty, and must
       // not already be in the list.
-      if (!m_EnableAddNewItem || String.IsNullOrEmpty(buttonEditAddNew.Text) ||
-        checkedListBox.Items.Contains(buttonEditAddNew.Text))
+      if (!m_EnableAddNewItem || String.IsNullOrWhiteSpace(buttonEditAddNew.Text) ||
+        checkedListBox.Items.Contains(buttonEditAddNew.Text.Trim()))
       {
         return;
       }

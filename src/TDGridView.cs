@@ -117,9 +117,9 @@ namespace RaldaNo.Controls
       }
 
       using (var font = new Font(e.Appearance.Font.FontFamily, e.Appearance.Font.Size + 2, FontStyle.Bold))
+      using (var format = new StringFormat { LineAlignment = StringAlignment.Center, Alignment = StringAlignment.Center })
       {
-        e.Cache.DrawString(TextEmptyForeground, font, Brushes.DarkGray, e.Bounds,
-          new StringFormat { LineAlignment = StringAlignment.Center, Alignment = StringAlignment.Center });
+        e.Cache.DrawString(TextEmptyForeground, font, Brushes.DarkGray, e.Bounds, format);
       }
     }
 

@@ -37,7 +37,8 @@ namespace RaldaNo.Controls
       this.spinEdit = new DevExpress.XtraEditors.SpinEdit();
       this.groupComboPlusButtonPanel = new DevExpress.XtraEditors.PanelControl();
       this.clearValueSimpleButton = new DevExpress.XtraEditors.SimpleButton();
-      this.buttonImageList = new System.Windows.Forms.ImageList();
+      this.components = new System.ComponentModel.Container();
+      this.buttonImageList = new System.Windows.Forms.ImageList(this.components);
       ((System.ComponentModel.ISupportInitialize)(this.valuePanel)).BeginInit();
       this.valuePanel.SuspendLayout();
       ((System.ComponentModel.ISupportInitialize)(this.spinEdit.Properties)).BeginInit();

@@ -180,9 +180,9 @@ namespace RaldaNo.Controls
       }
       catch (OverflowException)
       {
-        // A number too large for int is replaced by the cap, or by int.MaxValue when MaxValue is
-        // zero or less.
-        e.NewValue = MaxValue > 0 ? MaxValue : int.MaxValue;
+        // A number too small for int is replaced by MinValue; one too large by the cap, or by
+        // int.MaxValue when MaxValue is zero or less.
+        e.NewValue = $"{e.NewValue}".Trim().StartsWith("-") ? MinValue : MaxValue > 0 ? MaxValue : int.MaxValue;
       }
       catch (FormatException)
       {

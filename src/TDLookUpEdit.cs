@@ -708,9 +708,10 @@ namespace RaldaNo.Controls
                 return;
 
             using (Font font = new Font(e.Appearance.Font.FontFamily, e.Appearance.Font.Size + 2.0f, FontStyle.Bold))
+            using (StringFormat format = new StringFormat() { LineAlignment = StringAlignment.Center, Alignment = StringAlignment.Center })
             {
                 e.Cache.DrawString(PopupTextEmptyForeground, font, Brushes.DarkGray,
-                    e.Bounds, new StringFormat() { LineAlignment = StringAlignment.Center, Alignment = StringAlignment.Center });
+                    e.Bounds, format);
             }
         }
 
@@ -746,7 +747,8 @@ namespace RaldaNo.Controls
         {
             ComponentResourceManager resources = new ComponentResourceManager(typeof(TDLookUpEdit));
             clearValueSimpleButton = new SimpleButton();
-            buttonImageList = new ImageList();
+            components = new Container();
+            buttonImageList = new ImageList(components);
             groupComboPlusButtonPanel = new PanelControl();
             gridLookUpEdit = new TDGridLookUpEdit();
             gridLookUpEditView = new TDLookUpGridView();

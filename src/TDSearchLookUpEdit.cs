@@ -525,7 +525,8 @@ namespace RaldaNo.Controls
     {
       System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(TDSearchLookUpEdit));
       this.clearValueSimpleButton = new DevExpress.XtraEditors.SimpleButton();
-      this.buttonImageList = new System.Windows.Forms.ImageList();
+      this.components = new System.ComponentModel.Container();
+      this.buttonImageList = new System.Windows.Forms.ImageList(this.components);
       this.groupComboPlusButtonPanel = new DevExpress.XtraEditors.PanelControl();
       this.searchLookUpEdit = new DevExpress.XtraEditors.SearchLookUpEdit();
       this.searchLookUpEditView = new DevExpress.XtraGrid.Views.Grid.GridView();

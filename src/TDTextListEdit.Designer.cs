@@ -36,7 +36,8 @@ namespace RaldaNo.Controls
             this.groupComboPlusButtonPanel = new DevExpress.XtraEditors.PanelControl();
             this.comboBoxEdit = new DevExpress.XtraEditors.ComboBoxEdit();
             this.clearValueSimpleButton = new DevExpress.XtraEditors.SimpleButton();
-            this.buttonImageList = new System.Windows.Forms.ImageList();
+            this.components = new System.ComponentModel.Container();
+            this.buttonImageList = new System.Windows.Forms.ImageList(this.components);
             ((System.ComponentModel.ISupportInitialize)(this.valuePanel)).BeginInit();
             this.valuePanel.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.groupComboPlusButtonPanel)).BeginInit();

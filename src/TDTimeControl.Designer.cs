@@ -32,7 +32,8 @@ namespace RaldaNo.Controls
             this.timeEdit = new DevExpress.XtraEditors.TimeEdit();
             this.groupComboPlusButtonPanel = new DevExpress.XtraEditors.PanelControl();
             this.clearValueSimpleButton = new DevExpress.XtraEditors.SimpleButton();
-            this.buttonImageList = new System.Windows.Forms.ImageList();
+            this.components = new System.ComponentModel.Container();
+            this.buttonImageList = new System.Windows.Forms.ImageList(this.components);
             ((System.ComponentModel.ISupportInitialize)(this.valuePanel)).BeginInit();
             this.valuePanel.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.timeEdit.Properties)).BeginInit();

@@ -25,10 +25,10 @@ namespace RaldaNo.Controls
 
                 if (value != null)
                 {
-                    // Seconds are dropped to match the minute-level format; 10:25:42 is stored as
-                    // 10:25:00.
-                    timeEdit.Time = value.Value.Second <= 0 ? value.Value : 
-                                    value.Value.Subtract(new TimeSpan(0, 0, 0, value.Value.Second));
+                    // Seconds and their fractions are dropped to match the minute-level format;
+                    // 10:25:42.5 is stored as 10:25:00.
+                    timeEdit.Time = value.Value.Ticks % TimeSpan.TicksPerMinute == 0 ? value.Value : 
+                                    value.Value.Subtract(TimeSpan.FromTicks(value.Value.Ticks % TimeSpan.TicksPerMinute));
                 }
                 else
                 {

@@ -21,10 +21,12 @@ namespace RaldaNo.Controls
         public override object EditValue(ITypeDescriptorContext context, System.IServiceProvider provider, object value)
         {
             IWindowsFormsEditorService  edSvc = (IWindowsFormsEditorService) provider.GetService(typeof(IWindowsFormsEditorService));
-            TextBox txt = new TextBox() { Text = string.Format("{0}", value), Size = new Size(200, 140), Multiline = true, ScrollBars = ScrollBars.Both, BorderStyle = BorderStyle.None};
-            edSvc.DropDownControl(txt);
-            // Always returns a string, whatever the type of the original value.
-            return txt.Text;
+            using (TextBox txt = new TextBox() { Text = string.Format("{0}", value), Size = new Size(200, 140), Multiline = true, ScrollBars = ScrollBars.Both, BorderStyle = BorderStyle.None})
+            {
+                edSvc.DropDownControl(txt);
+                // Always returns a string, whatever the type of the original value.
+                return txt.Text;
+            }
         }
     }
 }

@@ -139,10 +139,9 @@ namespace RaldaNo.Controls
       // A new User is made on Load from the user name and password already in the boxes, so
       // values the host set before Load are kept.
       this.User = new TDUser { Name = this.loginTextEdit.Text, Pass = this.passwordTextEdit.Text };
-      // A list the host assigned before Load is kept; with none, assigning an empty list runs the
-      // DatabaseList setter, which hides the database row.
+      // A list the host assigned before Load is kept; with none, an empty list is assigned. The
+      // DatabaseList setter shows or hides the database row and sets the height to match.
       this.DatabaseList = this.DatabaseList ?? new List<MenuDatabase>();
-      this.Height = this.DatabaseList.Count > 0 ? 160 : 120;
     }
 
     private void On_TextChanged(object sender, EventArgs e)

@@ -140,7 +140,11 @@ namespace RaldaNo.Controls
             {
                 // Removes this form from the manager's dictionary by handle before the handle is
                 // dropped, and nulls the callback so a second call does not invoke it again.
-                m_OnFormClose?.Invoke(m_Form.Handle);
+                // A disposed form's handle can no longer be read; Dispose removes its entry.
+                if (!m_Form.IsDisposed)
+                {
+                    m_OnFormClose?.Invoke(m_Form.Handle);
+                }
                 m_OnFormClose = null;
 
                 foreach (var control in m_Controls)
@@ -191,6 +195,7 @@ namespace RaldaNo.Controls
             foreach (var handle in handles)
             {
                 m_RegisteredForms[handle].Unregister();
+                Unregister(handle);
             }
             handles.Clear();
 

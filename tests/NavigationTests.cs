@@ -77,6 +77,10 @@ namespace RaldaNo.Controls.Tests
 
                 var second = FormWith(out a, out b, out c, out d);
                 manager.Register(second);
+                var early = new Form();
+                early.Controls.Add(new TextBox());
+                manager.Register(early);
+                early.Dispose();
                 NavigationManager.KillInstance();
                 Assert.Empty(forms);
                 Assert.NotSame(manager, NavigationManager.Instance);

@@ -26,13 +26,13 @@ namespace RaldaNo.Controls {
 			if (e.Menu == null)
 				return;
 			// Walks backwards so removing an item does not shift the indices still to be visited.
-			for (int i = ((DXSubMenuItem)e.Menu).Items.Count - 1; i >= 0; i--) {
-				DXMenuItem item = ((DXSubMenuItem)e.Menu).Items[i];
+			for (int i = e.Menu.Items.Count - 1; i >= 0; i--) {
+				DXMenuItem item = e.Menu.Items[i];
 
 				// Only the min/max conditional formatting entry is dropped; the rest of the menu
 				// stays.
 				if (GridStringId.MenuConditionalFormattingFromMinMax.Equals(item.Tag)) {
-					((DXSubMenuItem)e.Menu).Items.Remove(item);
+					e.Menu.Items.Remove(item);
 				}
 			}
 		}

@@ -25,7 +25,7 @@ namespace RaldaNo.Controls
     private TDLookUpEdit databaseTDLookUpEdit;
     private PanelControl panel4;
     public bool m_DatabaseListVisible = false;
-    private Container components = (Container) null;
+    private Container components = null;
 
     [Browsable(false)]
     [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
@@ -73,7 +73,7 @@ namespace RaldaNo.Controls
       }
       set
       {
-        this.databaseTDLookUpEdit.DataSource = (object) value;
+        this.databaseTDLookUpEdit.DataSource = value;
         // An empty or null list hides the database row, as DatabaseListVisible = false does.
         if (value == null || value.Count == 0)
         {
@@ -85,7 +85,7 @@ namespace RaldaNo.Controls
           this.Height = 160;
           // The first entry is preselected, so SelectedDatabase returns value[0] until the user
           // picks another one.
-          this.databaseTDLookUpEdit.CurrentIdValue = new long?(value[0].Id);
+          this.databaseTDLookUpEdit.CurrentIdValue = value[0].Id;
         }
       }
     }
@@ -146,12 +146,7 @@ namespace RaldaNo.Controls
 
     private void On_TextChanged(object sender, EventArgs e)
     {
-      // The delegate is copied to a local first, so a handler removed between the check and the
-      // call cannot cause a null invocation.
-      TDLoginControl.EnterButtonClick onTextChanged = this.OnTextChanged;
-      if (onTextChanged == null)
-        return;
-      onTextChanged((object) this, e);
+      this.OnTextChanged?.Invoke(this, e);
     }
 
     protected override void Dispose(bool disposing)
@@ -178,7 +173,7 @@ namespace RaldaNo.Controls
     {
       if (this.ChangeControlVisibilityEvent == null)
         return;
-      this.ChangeControlVisibilityEvent((object) this, (EventArgs) new BoolValueEventArgs(this.Visible));
+      this.ChangeControlVisibilityEvent(this, new BoolValueEventArgs(this.Visible));
     }
 
     public event TDLoginControl.EnterButtonClick EnterButtonClickEvent;
@@ -187,7 +182,7 @@ namespace RaldaNo.Controls
     {
       if (this.EnterButtonClickEvent == null)
         return;
-      this.EnterButtonClickEvent((object) this, EventArgs.Empty);
+      this.EnterButtonClickEvent(this, EventArgs.Empty);
     }
 
     private void TDLoginControl_KeyDown(object sender, KeyEventArgs e)

@@ -26,12 +26,12 @@ namespace RaldaNo.Controls
             this.gridView = new TDGridView();
             this.idGridColumn = new DevExpress.XtraGrid.Columns.GridColumn();
             this.descriptionGridColumn = new DevExpress.XtraGrid.Columns.GridColumn();
-            this.passengerIsSelecteRepositoryItemCheckEdit = new DevExpress.XtraEditors.Repository.RepositoryItemCheckEdit();
+            this.isSelectedRepositoryItemCheckEdit = new DevExpress.XtraEditors.Repository.RepositoryItemCheckEdit();
             ((System.ComponentModel.ISupportInitialize)(this.rootPanelControl)).BeginInit();
             this.rootPanelControl.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.gridControl)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.gridView)).BeginInit();
-            ((System.ComponentModel.ISupportInitialize)(this.passengerIsSelecteRepositoryItemCheckEdit)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.isSelectedRepositoryItemCheckEdit)).BeginInit();
             this.SuspendLayout();
             // 
             // rootPanelControl
@@ -51,7 +51,7 @@ namespace RaldaNo.Controls
             this.gridControl.MainView = this.gridView;
             this.gridControl.Name = "gridControl";
             this.gridControl.RepositoryItems.AddRange(new DevExpress.XtraEditors.Repository.RepositoryItem[] {
-            this.passengerIsSelecteRepositoryItemCheckEdit});
+            this.isSelectedRepositoryItemCheckEdit});
             this.gridControl.Size = new System.Drawing.Size(274, 205);
             this.gridControl.TabIndex = 3;
             this.gridControl.ViewCollection.AddRange(new DevExpress.XtraGrid.Views.Base.BaseView[] {
@@ -96,11 +96,11 @@ namespace RaldaNo.Controls
             this.descriptionGridColumn.VisibleIndex = 0;
             this.descriptionGridColumn.Width = 261;
             // 
-            // passengerIsSelecteRepositoryItemCheckEdit
+            // isSelectedRepositoryItemCheckEdit
             // 
-            this.passengerIsSelecteRepositoryItemCheckEdit.AutoHeight = false;
-            this.passengerIsSelecteRepositoryItemCheckEdit.Caption = "Check";
-            this.passengerIsSelecteRepositoryItemCheckEdit.Name = "passengerIsSelecteRepositoryItemCheckEdit";
+            this.isSelectedRepositoryItemCheckEdit.AutoHeight = false;
+            this.isSelectedRepositoryItemCheckEdit.Caption = "Check";
+            this.isSelectedRepositoryItemCheckEdit.Name = "isSelectedRepositoryItemCheckEdit";
             // 
             // PredictivePopup
             // 
@@ -113,7 +113,7 @@ namespace RaldaNo.Controls
             this.rootPanelControl.ResumeLayout(false);
             ((System.ComponentModel.ISupportInitialize)(this.gridControl)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.gridView)).EndInit();
-            ((System.ComponentModel.ISupportInitialize)(this.passengerIsSelecteRepositoryItemCheckEdit)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.isSelectedRepositoryItemCheckEdit)).EndInit();
             this.ResumeLayout(false);
 
         }
@@ -124,7 +124,7 @@ namespace RaldaNo.Controls
         private TDGridView gridView;
         private TDGridControl gridControl;
         private GridColumn idGridColumn;
-        private RepositoryItemCheckEdit passengerIsSelecteRepositoryItemCheckEdit;
+        private RepositoryItemCheckEdit isSelectedRepositoryItemCheckEdit;
         private GridColumn descriptionGridColumn;
     }
 }

@@ -17,10 +17,10 @@ namespace RaldaNo.Controls
 
     public TDGridControl()
     {
-      Load += m_Load;
+      Load += TDGridControl_Load;
     }
 
-    private void m_Load(object sender, EventArgs e)
+    private void TDGridControl_Load(object sender, EventArgs e)
     {
       // Format rewriting is skipped in the designer so design-time values are left as set.
       if (DesignMode) return;
@@ -28,7 +28,7 @@ namespace RaldaNo.Controls
       Form parentForm = FindForm();
       // The key prefix is the form's full type name plus a dot, or empty when there is no parent
       // form.
-      string methodName = parentForm == null ? string.Empty : (parentForm.GetType().FullName + ".");
+      string keyPrefix = parentForm == null ? string.Empty : (parentForm.GetType().FullName + ".");
 
       foreach (BaseView view in Views)
       {
@@ -54,7 +54,7 @@ namespace RaldaNo.Controls
             column.DisplayFormat.FormatString =
               DateFormatHelper.GetFormat(
                 column.DisplayFormat.FormatString,
-                methodName + gridView.Name + "." + column.Name + ".DisplayFormat.FormatString");
+                keyPrefix + gridView.Name + "." + column.Name + ".DisplayFormat.FormatString");
           }
 
           var repositoryItemDateEdit = column.ColumnEdit as RepositoryItemDateEdit;
@@ -65,19 +65,19 @@ namespace RaldaNo.Controls
               repositoryItemDateEdit.DisplayFormat.FormatString =
                 DateFormatHelper.GetFormat(
                 repositoryItemDateEdit.DisplayFormat.FormatString,
-                methodName + gridView.Name + "." + column.Name + "." + repositoryItemDateEdit.Name + ".DisplayFormat.FormatString");
+                keyPrefix + gridView.Name + "." + column.Name + "." + repositoryItemDateEdit.Name + ".DisplayFormat.FormatString");
             }
 
             // The edit mask is passed to GetFormat even when the display format is null.
             repositoryItemDateEdit.EditMask =
               DateFormatHelper.GetFormat(repositoryItemDateEdit.EditMask,
-              methodName + gridView.Name + "." + column.Name + "." + repositoryItemDateEdit.Name + ".EditMask");
+              keyPrefix + gridView.Name + "." + column.Name + "." + repositoryItemDateEdit.Name + ".EditMask");
           }
         }
       }
 
       // Unsubscribed after the first load so the formats are rewritten only once.
-      Load -= m_Load;
+      Load -= TDGridControl_Load;
     }
 
 

@@ -397,7 +397,7 @@ namespace RaldaNo.Controls
         {
             // Only the first visible column of data rows is tinted, and the focused row keeps its
             // normal selection look.
-            if (e.RowHandle < 0 || e.Column.VisibleIndex != 0 || !(sender is GridView _GridView))
+            if (e.RowHandle < 0 || e.Column.VisibleIndex != 0 || !(sender is GridView gridView))
                 return;
 
             if (e.RowHandle == gridLookUpEditView.FocusedRowHandle || !HighlightInactiveItems)
@@ -405,7 +405,7 @@ namespace RaldaNo.Controls
 
             try
             {
-                object row = _GridView.GetRow(e.RowHandle);
+                object row = gridView.GetRow(e.RowHandle);
                 if (row == null)
                     return;
 
@@ -424,12 +424,12 @@ namespace RaldaNo.Controls
 
         private void gridLookUpEditView_CustomRowFilter(object sender, RowFilterEventArgs e)
         {
-            if (!HideInactiveItems || !(sender is GridView _GridView))
+            if (!HideInactiveItems || !(sender is GridView gridView))
                 return;
 
             // A row whose IsActive cell is null counts as active. A non-null value is cast
             // straight to bool, so the column must hold booleans.
-            object isActive = _GridView.GetListSourceRowCellValue(e.ListSourceRow, "IsActive");
+            object isActive = gridView.GetListSourceRowCellValue(e.ListSourceRow, "IsActive");
             if (isActive == null || (bool)isActive)
                 return;
 

@@ -114,8 +114,7 @@ namespace RaldaNo.Controls
         if (CurrentIdValue == null)
           return null;
 
-        var sourceRow = GetSourceRowByKeyValue(CurrentIdValue.Value);
-        return sourceRow;
+        return GetSourceRowByKeyValue(CurrentIdValue.Value);
       }
     }
     
@@ -279,8 +278,8 @@ namespace RaldaNo.Controls
         if (SelectedObject == null)
           return false;
 
-        var userVisibleProperty = GetRowValue(SelectedObject, "IsActive");
-        var isActive = GlobalTools.GetBool(userVisibleProperty, true);
+        var isActiveValue = GetRowValue(SelectedObject, "IsActive");
+        var isActive = GlobalTools.GetBool(isActiveValue, true);
         return !isActive;
       }
     }
